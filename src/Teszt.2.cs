@@ -408,11 +408,6 @@ namespace service.Forms
             }
         }
 
-        private void setDepartmentToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-
-        }
-
         private void departmentToolStripMenuItem_Click(object sender, EventArgs e)
         {
             GetDept gd = new GetDept();
@@ -756,9 +751,9 @@ namespace service.Forms
 
 
         /// <summary>
-        /// Shared handler for the department and PLU "save all" items. The sender decides which
-        /// device register gives the last record number, which line prefix is written, and whether
-        /// records are read as PLUs or departments.
+        /// Shared handler for the department, PLU and payment media "save all" items. The sender
+        /// decides which device register gives the last record number, which line prefix is
+        /// written, and whether records are read as PLUs, departments or payment media.
         /// </summary>
         private void saveAllPLUToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -773,8 +768,8 @@ namespace service.Forms
             string title = string.Empty;
             bool plu = false;
 
-            // Any sender other than the department item, including the PLU item, takes the PLU
-            // branch.
+            // Any sender other than the department and payment items, including the PLU item,
+            // takes the PLU branch.
             if (sender == saveAllDeptToFileToolStripMenuItem1)
             {
                 last_text = Languages.GetString("Main_Mess_DeptDownloading") + ": ";
@@ -783,6 +778,14 @@ namespace service.Forms
                 headerline = "setdepartment_bynum;";
                 title = Languages.GetString("Main_Mess_Dept");
                 plu = false;
+            }
+            else if (sender == saveAllToFileToolStripMenuItem)
+            {
+                last_text = Languages.GetString("Main_Mess_PaymentDownloading") + ": ";
+                file = "_PaymentProgram.csv";
+                register = 130;
+                headerline = "setpaymentmedia_bynum;";
+                title = Languages.GetString("Main_Mess_Payment");
             }
             else
             {
@@ -851,7 +854,7 @@ namespace service.Forms
                                     // read gives empty fields, so its line holds only the header
                                     // and the number. The whole file is built in memory and
                                     // written in one step after the loop.
-                                    data = data + headerline + i.ToString() + ";" + GetDepartment(i, plu) + "\r\n";
+                                    data = data + headerline + i.ToString() + ";" + (sender == saveAllToFileToolStripMenuItem ? GetPayment(i) : GetDepartment(i, plu)) + "\r\n";
                                     lbFolyamat.Text = last_text + i.ToString();
 
                                     // Pumps messages so the progress label repaints while each

@@ -796,11 +796,6 @@ namespace service.Forms
 
         #endregion
 
-        private void button12_Click(object sender, EventArgs e)
-        {
-
-        }
-
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         private static extern int HideCaret(IntPtr hWnd);
 
@@ -828,35 +823,9 @@ namespace service.Forms
             HideCaret(richTextBox1.Handle);
         }
 
-        private void névjegyToolStripMenuItem1_Click(object sender, EventArgs e)
-        {
-            AboutBox1 ab = new AboutBox1();
-            ab.ShowDialog();
-        }
-
-        private void pénztárgépBlokkolásaToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            Log(NR330.Block());
-        }
-
         private void pénztárosToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-        }
-
-        private void bekijelentekzésToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            Log(NR330.LogInNoPINCode(2));
-        }
-
-        private void beállításokToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            Log(NR330.SetOptions(0));
-        }
-
-        private void kijelentkezésToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            Log(NR330.LogOut());
         }
 
         /// <summary>
@@ -881,49 +850,6 @@ namespace service.Forms
                 Log(form.utolsosortoutput);
                 return;
             }
-        }
-
-        /// <summary>
-        /// Same single-or-5-lines choice as the setup query, but for departments only.
-        /// </summary>
-        private void departmentToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            int holvenum = Int32.Parse(txtCode.Text);
-            DialogResult result = MessageBox.Show("Csak egy elemet szeretne keresni?", "Kérdés", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (result == DialogResult.Yes)
-            {
-                Log(NR330.GetFirstDeptLine(holvenum));
-            }
-            else
-            {
-                Log(NR330.GetAsLinesAskedDeptLine(holvenum, 5));
-            }
-        }
-
-        /// <summary>
-        /// Queries by the number in txtCode. Yes fetches a single line; No asks for 5 lines
-        /// starting there. Int32.Parse throws on a non-numeric code.
-        /// </summary>
-        private void getSetupToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            short kind = 0;
-            if(rBtnPlu.Checked==true)
-                kind = 1;
-            int holvenum = Int32.Parse(txtCode.Text); 
-            DialogResult result = MessageBox.Show("Csak egy elemet szeretne keresni?", "Kérdés", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (result == DialogResult.Yes)
-            {
-                Log(NR330.GetFirstPluDeptLine(holvenum, kind));
-            }
-            else
-            {
-                Log(NR330.GetAsLinesAskedPluDeptLine(holvenum,5, kind));
-            }
-        }
-
-        private void utolsóHibakódTörléseToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-          
         }
 
         private void lekérdezésToolStripMenuItem_Click(object sender, EventArgs e)
@@ -962,37 +888,6 @@ namespace service.Forms
             Log(NR330.XMLDEPT(txtCode.Text, Constants.WEBEI_B));
         }
 
-        /// <summary>
-        /// Saves all PLUs from the register to the chosen XML file. Nothing is sent if the dialog
-        /// is cancelled.
-        /// </summary>
-        private void saveAllPLUToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            SaveFileDialog ujazonosito = new SaveFileDialog();
-            ujazonosito.Title = "Kérem válasszon nevet a mentett fájlnak";
-            ujazonosito.FileName = "MINDENPLU";
-            ujazonosito.Filter = "Web'eR Platform XML Files (.XML)|*.xml";
-            ujazonosito.DereferenceLinks = true;
-            if (ujazonosito.ShowDialog() == DialogResult.OK)
-            {
-                Log(NR330.UploadAllPlu(ujazonosito.FileName));
-            }
-        }
-
-        /// <summary>
-        /// Loads the chosen XML PLU file into the register.
-        /// </summary>
-        private void loadAllToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            OpenFileDialog megnyifajl = new OpenFileDialog();
-            megnyifajl.Title = "Válassza ki a betöltendő fájlt.";
-            megnyifajl.FileName = "MINDENPLU";
-            megnyifajl.Filter = "Web'eR Platform XML Files (.XML)|*.xml";
-            if (megnyifajl.ShowDialog() == DialogResult.OK)
-            {
-                Log(NR330.DownloadPluFile(megnyifajl.FileName));
-            }
-        }
         #endregion
 
         private void saveAllDeptToFileToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -1091,11 +986,6 @@ namespace service.Forms
             Log(NR330.ImportEJCertificate(@"C:\TarjaNT\TESZT_USER.crt"));
             Log(NR330.ImportEJSeed(@"C:\TarjaNT\TESZT_SEED.crt"));
             Log(NR330.ImportRootCA(@"C:\TarjaNT\TESZT_CA.crt"));
-        }
-
-        private void button5_Click(object sender, EventArgs e)
-        {
-            Log(NR330.XML_Signature_Check(@"C:\TarjaNT\TESZT_BPM_IP.xml"));
         }
 
         /// <summary>

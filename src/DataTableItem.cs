@@ -1,0 +1,6 @@
+namespace service
+{
+    class DataTableItem
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+
+namespace service.Forms
+{
+    /// <summary>
+    /// Euro changeover dates and rate: OK sends them with SetEuroSwitchDate.
+    /// </summary>
+    public class EuroDatum : Form
+    {
+        public Tuple<int, string> asdasd;
+
+        public EuroDatum()
+        {
+            TextBox elo = Dialogs.Field(this, "Előkészítés kezdete");
+            TextBox valt = Dialogs.Field(this, "Átállás dátuma");
+            TextBox zar = Dialogs.Field(this, "Lezárás dátuma");
+            TextBox arf = Dialogs.Field(this, "Árfolyam");
+            Dialogs.Buttons(this, "Euró dátumok", () =>
+            {
+                asdasd = NR330.SetEuroSwitchDate(elo.Text, valt.Text, zar.Text, arf.Text);
+                return true;
+            });
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+
+namespace service.Forms
+{
+    /// <summary>
+    /// Reads a clerk name. OK reads first if nothing was read yet.
+    /// </summary>
+    public class getclerk : Form
+    {
+        public Tuple<int, string> asdasd;
+
+        public getclerk()
+        {
+            TextBox szam = Dialogs.Field(this, "Pénztáros száma", "1");
+            TextBox nev = Dialogs.Field(this, "Név");
+            nev.ReadOnly = true;
+            Func<bool> olvas = () =>
+            {
+                if (!Dialogs.Number(szam, out int n))
+                    return false;
+                StringBuilder v = new StringBuilder(256);
+                asdasd = NR330.GetClerk(n, v);
+                nev.Text = v.ToString();
+                return true;
+            };
+            Dialogs.Button(this, "Beolvasás", (s, e) => olvas());
+            Dialogs.Buttons(this, "Pénztáros lekérdezése", () => asdasd != null || olvas());
+        }
+    }
+}

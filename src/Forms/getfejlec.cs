@@ -1,0 +1,22 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+
+namespace service.Forms
+{
+    /// <summary>
+    /// Shows the header and footer lines read when the dialog opens.
+    /// </summary>
+    public class getfejlec : Form
+    {
+        public Tuple<int, string> asdasd;
+
+        public getfejlec()
+        {
+            StringBuilder sorok = new StringBuilder(1024);
+            asdasd = NR330.GetHeader(sorok);
+            Dialogs.Field(this, "Fejléc és lábléc", sorok.ToString(), true).ReadOnly = true;
+            Dialogs.Buttons(this, "Fejléc és lábléc lekérdezése", () => true);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+
+namespace service.Forms
+{
+    /// <summary>
+    /// Reads a system option. OK reads first if nothing was read yet.
+    /// </summary>
+    public class getsysopt : Form
+    {
+        public Tuple<int, string> asdasd;
+
+        public getsysopt()
+        {
+            TextBox szam = Dialogs.Field(this, "Opció száma", "1");
+            TextBox ertek = Dialogs.Field(this, "Érték");
+            ertek.ReadOnly = true;
+            Func<bool> olvas = () =>
+            {
+                if (!Dialogs.Number(szam, out int n))
+                    return false;
+                StringBuilder v = new StringBuilder(1024);
+                asdasd = NR330.GetSysOpt(n, v);
+                ertek.Text = v.ToString();
+                return true;
+            };
+            Dialogs.Button(this, "Beolvasás", (s, e) => olvas());
+            Dialogs.Buttons(this, "Rendszeropció lekérdezése", () => asdasd != null || olvas());
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Text;
+using System.Windows.Forms;
+
+namespace service.Forms
+{
+    /// <summary>
+    /// Header and footer lines: shows the current ones, OK sends the edited text.
+    /// </summary>
+    public class setfejlec : Form
+    {
+        public Tuple<int, string> asdasd;
+
+        public setfejlec()
+        {
+            StringBuilder sb = new StringBuilder();
+            asdasd = NR330.GetHeader(sb);
+            TextBox sorok = Dialogs.Field(this, "Fejléc / lábléc sorok", sb.ToString(), true);
+            sorok.AcceptsReturn = true;
+            Dialogs.Buttons(this, "Fejléc / lábléc programozás", () => { asdasd = NR330.SetHeader(sorok.Text); return true; });
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace service
+{
+    public enum LangVer { HU, CZ }
+}
