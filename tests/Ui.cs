@@ -146,7 +146,8 @@ namespace service.Tests
         public Ui Item(string field)
         {
             ToolStripMenuItem item = Get<ToolStripMenuItem>(field);
-            Assert.True(item.Available, field + " is hidden");
+            for (ToolStripItem i = item; i != null; i = i.OwnerItem)
+                Assert.True(i.Available, field + " is hidden");
             item.PerformClick();
             return this;
         }
