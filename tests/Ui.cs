@@ -109,6 +109,12 @@ namespace service.Tests
             return f => Click(All(f).OfType<Button>().First(b => b.Text == button));
         }
 
+        /// <summary>Runs the step after the timer's tick, so that a message box it opens is answered too.</summary>
+        public static Action<Form> Later(Action<Form> step)
+        {
+            return f => f.BeginInvoke(new Action(() => step(f)));
+        }
+
         public static void Click(Control b)
         {
             typeof(Control).GetMethod("OnClick", Any).Invoke(b, new object[] { EventArgs.Empty });

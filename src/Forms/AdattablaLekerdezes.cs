@@ -10,7 +10,7 @@ namespace service.Forms
     /// </summary>
     public class AdattablaLekerdezes : Form
     {
-        public Tuple<int, string> asdasd;
+        Tuple<int, string> asdasd;
 
         public AdattablaLekerdezes()
         {

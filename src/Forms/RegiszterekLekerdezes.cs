@@ -9,7 +9,7 @@ namespace service.Forms
     /// </summary>
     public class RegiszterekLekerdezes : Form
     {
-        public Tuple<int, string> asdasd;
+        Tuple<int, string> asdasd;
 
         public RegiszterekLekerdezes()
         {
