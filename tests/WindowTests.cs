@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -26,6 +29,67 @@ namespace service.Tests
                 ui.Connect();
                 Assert.Equal("COM1", ui.Get<Label>("label10").Text);
                 Assert.Equal(2, ui.Get<int>("decs"));
+            });
+        }
+
+        [Fact]
+        public void CheckBox1SetsTheSignOfTheSale()
+        {
+            Ui.Run(ui =>
+            {
+                ui.Connect().Set("_txtQuantity", "2.5").Set("_txtUnitPrice", "1.99").Call("_btnOpenReceipt_Click").Call("SellItem_Click");
+                Assert.Equal("4,98", ui.Get<TextBox>("_txtBValue").Text);
+                ui.Get<CheckBox>("checkBox1").Checked = true;
+                Assert.Equal("-2,5", ui.Get<TextBox>("_txtQuantity").Text);
+                ui.Call("SellItem_Click");
+                Assert.Equal("-4,98", ui.Get<TextBox>("_txtBValue").Text);
+                ui.Get<CheckBox>("checkBox1").Checked = false;
+                Assert.Equal("2,5", ui.Get<TextBox>("_txtQuantity").Text);
+                ui.Call("_btnGetSubtotal_Click").Call("_bntCloseItems_Click").Call("_btnCloseReceipt_Click");
+                Assert.EndsWith(", total 0,00", ui.Log.TrimEnd('\n'));
+            });
+        }
+
+        [Fact]
+        public void CashInAndOutNeedAWholeAmount()
+        {
+            Ui.Run(ui =>
+            {
+                ui.Connect().Set("textBox11", "12,5");
+                string log = ui.Log;
+                ui.Then(Ui.Press("OK"), Ui.Press("OK")).Call("_btnPenzBe_Click").Call("_btnPenzKi_Click");
+                Assert.Equal(log, ui.Log);
+                Assert.Equal(2, ui.Seen.Count(s => s == Languages.GetString("Mess_Error") + ": " + Languages.GetString("Main_Mess_PaymentNotValid")));
+            });
+        }
+
+        [Fact]
+        public void DeletePluTakesListsAndRangesBelowWebeiB()
+        {
+            Ui.Run(ui =>
+            {
+                ui.Connect();
+                ui.Then(Ui.Fill("15", "Voda", "20", "Nápoje", "A")).Item("programmingToolStripMenuItem");
+                ui.Then(Ui.Press("Yes")).Set("txtCode", "15,10-12,10000,11-10000").Item("deletePLUToolStripMenuItem");
+                string log = ui.Log;
+                Assert.Contains("SetPLUDelete(15): OK\nPLUDelete(10, 12): OK", log);
+                Assert.Contains(Languages.GetString("Conf_PLUDelete") + ": 10000", log);
+                Assert.Contains(Languages.GetString("Conf_PLURange") + ": 11-10000", log);
+                ui.Then(f => { Ui.Boxes(f)[0].Text = "15"; Ui.Press("Beolvasás")(f); Ui.Press("Mégse")(f); }).Item("programmingToolStripMenuItem");
+                Assert.DoesNotContain("Voda", ui.Log.Substring(log.Length));
+            });
+        }
+
+        [Fact]
+        public void PaymentMediaSaveWritesSetpaymentmediaLines()
+        {
+            Ui.Run(ui =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+                ui.Connect();
+                ui.Then(Ui.Fill("3", "1", "0", "P3", "Karta", "1,00", "50")).Item("programmingToolStripMenuItem1");
+                ui.Then(Ui.File(file), Ui.Fill("3", "3"), Ui.Press("OK")).Item("saveAllToFileToolStripMenuItem");
+                Assert.Equal("setpaymentmedia_bynum;3;1;0;P3;Karta;1,00;50;\r\n", File.ReadAllText(file));
             });
         }
     }
