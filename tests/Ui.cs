@@ -31,6 +31,8 @@ namespace service.Tests
         {
             if (invoker != null)
                 return;
+            // Mono's X input method races when the data table dialog opens on its worker thread.
+            Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread t = new Thread(() => { invoker = new Control(); invoker.CreateControl(); ready.Set(); Application.Run(); });
             t.IsBackground = true;
