@@ -10,24 +10,17 @@ namespace service.Forms
     /// </summary>
     public class AdattablaLekerdezes : Form
     {
-        Tuple<int, string> asdasd;
-
         public AdattablaLekerdezes()
         {
             TextBox szam = Dialogs.Field(this, "Adattábla száma", "1");
             TextBox ertek = Dialogs.Field(this, "Érték");
             ertek.ReadOnly = true;
-            Func<bool> olvas = () =>
+            Dialogs.Query(this, szam, "Adattábla lekérdezése", n =>
             {
-                if (!Dialogs.Number(szam, out int n))
-                    return false;
                 StringBuilder v = new StringBuilder(1024);
-                asdasd = NR330.GetDataTable(n, v);
-                ertek.Text = asdasd.Item1 == 0 ? v.ToString() : asdasd.Item2;
-                return true;
-            };
-            Dialogs.Button(this, "Beolvasás", (s, e) => olvas());
-            Dialogs.Buttons(this, "Adattábla lekérdezése", () => asdasd != null || olvas());
+                Tuple<int, string> valasz = NR330.GetDataTable(n, v);
+                ertek.Text = valasz.Item1 == 0 ? v.ToString() : valasz.Item2;
+            });
         }
     }
 }

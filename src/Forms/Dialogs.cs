@@ -63,6 +63,24 @@ namespace service.Forms
         }
 
         /// <summary>
+        /// Adds Beolvasás, OK and Cancel to a query dialog. Both read the number in the box through
+        /// read, which shows what it got; OK reads first only if nothing was read yet.
+        /// </summary>
+        public static void Query(Form form, TextBox number, string title, Action<int> read)
+        {
+            bool olvasva = false;
+            Func<bool> olvas = () =>
+            {
+                if (!Number(number, out int n))
+                    return false;
+                read(n);
+                return olvasva = true;
+            };
+            Button(form, "Beolvasás", (s, e) => olvas());
+            Buttons(form, title, () => olvasva || olvas());
+        }
+
+        /// <summary>
         /// Parses the box as a whole number; on failure shows Mess_Error and returns false.
         /// </summary>
         public static bool Number(TextBox box, out int value)

@@ -17,10 +17,8 @@ namespace service.Forms
             TextBox[] f = Array.ConvertAll(new[] { "Ár", "Név", "Adótábla: ár", "Adótábla: súly", "Adótábla: tranzakció",
                 "Adótábla: negatív", "Adótábla: hozzáadás", "Súly", "Tiltott tranzakció", "Tiltott negatív", "Tiltott hozzáadás" },
                 c => { TextBox b = Dialogs.Field(this, c); b.ReadOnly = true; return b; });
-            Func<bool> olvas = () =>
+            Dialogs.Query(this, szam, "Gyűjtő lekérdezése", n =>
             {
-                if (!Dialogs.Number(szam, out int n))
-                    return false;
                 int ar = 0, suly = 0, tr = 0, neg = 0, hozz = 0;
                 StringBuilder[] t = new StringBuilder[6];
                 for (int i = 0; i < t.Length; i++)
@@ -29,10 +27,7 @@ namespace service.Forms
                 object[] v = { ar, t[0], t[1], t[2], t[3], t[4], t[5], suly, tr, neg, hozz };
                 for (int i = 0; i < v.Length; i++)
                     f[i].Text = v[i].ToString();
-                return true;
-            };
-            Dialogs.Button(this, "Beolvasás", (s, e) => olvas());
-            Dialogs.Buttons(this, "Gyűjtő lekérdezése", () => asdasd != null || olvas());
+            });
         }
     }
 }

@@ -9,24 +9,17 @@ namespace service.Forms
     /// </summary>
     public class RegiszterekLekerdezes : Form
     {
-        Tuple<int, string> asdasd;
-
         public RegiszterekLekerdezes()
         {
             TextBox szam = Dialogs.Field(this, "Regiszter száma", "1");
             TextBox ertek = Dialogs.Field(this, "Érték");
             ertek.ReadOnly = true;
-            Func<bool> olvas = () =>
+            Dialogs.Query(this, szam, "Regiszterek lekérdezése", n =>
             {
-                if (!Dialogs.Number(szam, out int n))
-                    return false;
                 StringBuilder v = new StringBuilder(1024);
-                asdasd = NR330.GetRegister(0, n, 1, v);
-                ertek.Text = asdasd.Item1 == 0 ? v.ToString() : asdasd.Item2;
-                return true;
-            };
-            Dialogs.Button(this, "Beolvasás", (s, e) => olvas());
-            Dialogs.Buttons(this, "Regiszterek lekérdezése", () => asdasd != null || olvas());
+                Tuple<int, string> valasz = NR330.GetRegister(0, n, 1, v);
+                ertek.Text = valasz.Item1 == 0 ? v.ToString() : valasz.Item2;
+            });
         }
     }
 }

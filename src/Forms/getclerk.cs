@@ -16,17 +16,12 @@ namespace service.Forms
             TextBox szam = Dialogs.Field(this, "Pénztáros száma", "1");
             TextBox nev = Dialogs.Field(this, "Név");
             nev.ReadOnly = true;
-            Func<bool> olvas = () =>
+            Dialogs.Query(this, szam, "Pénztáros lekérdezése", n =>
             {
-                if (!Dialogs.Number(szam, out int n))
-                    return false;
                 StringBuilder v = new StringBuilder(256);
                 asdasd = NR330.GetClerk(n, v);
                 nev.Text = v.ToString();
-                return true;
-            };
-            Dialogs.Button(this, "Beolvasás", (s, e) => olvas());
-            Dialogs.Buttons(this, "Pénztáros lekérdezése", () => asdasd != null || olvas());
+            });
         }
     }
 }

@@ -16,17 +16,12 @@ namespace service.Forms
             TextBox szam = Dialogs.Field(this, "Opció száma", "1");
             TextBox ertek = Dialogs.Field(this, "Érték");
             ertek.ReadOnly = true;
-            Func<bool> olvas = () =>
+            Dialogs.Query(this, szam, "Rendszeropció lekérdezése", n =>
             {
-                if (!Dialogs.Number(szam, out int n))
-                    return false;
                 StringBuilder v = new StringBuilder(1024);
                 asdasd = NR330.GetSysOpt(n, v);
                 ertek.Text = v.ToString();
-                return true;
-            };
-            Dialogs.Button(this, "Beolvasás", (s, e) => olvas());
-            Dialogs.Buttons(this, "Rendszeropció lekérdezése", () => asdasd != null || olvas());
+            });
         }
     }
 }
