@@ -12,11 +12,6 @@ namespace service.Tests
     /// </summary>
     public class DialogTests
     {
-        static string Last(Ui ui)
-        {
-            return ui.Log.TrimEnd('\n').Split('\n').Last();
-        }
-
         /// <summary>Puts n in the first box, presses Beolvasás, keeps the boxes' texts, then presses button.</summary>
         static Action<Form> Read(string n, string[][] got, string button = "OK")
         {
@@ -36,10 +31,10 @@ namespace service.Tests
             {
                 ui.Connect();
                 ui.Then(Ui.Fill("AP-20")).Item("aPSzámToolStripMenuItem");
-                Assert.EndsWith("SetDataTable(44, \"AP-20\"): OK", Last(ui));
+                Assert.EndsWith("SetDataTable(44, \"AP-20\"): OK", ui.LastLine);
                 ui.Item("aPSzámToolStripMenuItem"); // opened again (prefilled) and cancelled: the read is logged
                 Assert.Equal("AP szám programozás: AP-20", ui.Seen.Last());
-                Assert.EndsWith("GetDataTable(44): OK, AP-20", Last(ui));
+                Assert.EndsWith("GetDataTable(44): OK, AP-20", ui.LastLine);
 
                 ui.Then(Ui.Fill("CZ20202020")).Item("adószámToolStripMenuItem");
                 ui.Then(Ui.Fill("Hlava 20\r\nPata 20")).Item("fejlécLáblécToolStripMenuItem");
@@ -69,13 +64,13 @@ namespace service.Tests
                 string[][] got = new string[1][];
                 ui.Connect();
                 ui.Then(Ui.Fill("40", "Tabulka 40")).Item("adattáblaToolStripMenuItem");
-                Assert.EndsWith("SetDataTable(40, \"Tabulka 40\"): OK", Last(ui));
+                Assert.EndsWith("SetDataTable(40, \"Tabulka 40\"): OK", ui.LastLine);
                 ui.Then(Read("40", got)).Call("adattáblaToolStripMenuItem1_Click"); // dialog on a worker thread
                 Assert.Equal("Tabulka 40", got[0][1]);
 
                 ui.Then(Ui.Fill("20", "1")).Item("rendszeropciókToolStripMenuItem");
                 ui.Then(Ui.Fill("20")).Call("rendszeropciókToolStripMenuItem1_Click");
-                Assert.EndsWith("GetSysOpt(20): OK, 1", Last(ui));
+                Assert.EndsWith("GetSysOpt(20): OK, 1", ui.LastLine);
 
                 // A number that does not parse: the message, and the dialog stays open until cancelled.
                 bool open = false;
@@ -83,13 +78,13 @@ namespace service.Tests
                 ui.Item("rendszeropciókToolStripMenuItem");
                 Assert.True(open);
                 Assert.Equal(Languages.GetString("Mess_Error") + ": x", ui.Seen.Last());
-                Assert.EndsWith("GetSysOpt(20): OK, 1", Last(ui));
+                Assert.EndsWith("GetSysOpt(20): OK, 1", ui.LastLine);
 
                 ui.Then(Ui.Fill("2030.05.06 07:08")).Item("dátumÉsIdőToolStripMenuItem");
                 ui.Call("dátumÉsIdőToolStripMenuItem1_Click");
-                Assert.EndsWith("GetDateTime(): OK, 2030.05.06 07:08", Last(ui));
+                Assert.EndsWith("GetDateTime(): OK, 2030.05.06 07:08", ui.LastLine);
                 ui.Then(Ui.Fill()).Item("dátumÉsIdőToolStripMenuItem"); // back to now, as the dialog offers it
-                Assert.EndsWith("): OK", Last(ui));
+                Assert.EndsWith("): OK", ui.LastLine);
             });
         }
 
@@ -102,18 +97,18 @@ namespace service.Tests
                 ui.Connect();
                 ui.Then(Ui.Fill("5", "1", "0", "P5", "Stravenky", "1,00", "100")).Item("programmingToolStripMenuItem1");
                 ui.Then(Ui.Fill("5")).Call("pénzeszközökToolStripMenuItem1_Click");
-                Assert.EndsWith("GetPaymentMedia(5): OK, 1; 0; P5; Stravenky; 1,00; 100", Last(ui));
+                Assert.EndsWith("GetPaymentMedia(5): OK, 1; 0; P5; Stravenky; 1,00; 100", ui.LastLine);
 
                 ui.Then(Ui.Fill("20", "Rohlík", "3", "Pečivo", "A", "", "", "", "", "1", "0", "0", "0", "0", "")).Item("programmingToolStripMenuItem");
                 ui.Then(Read("20", got, "Mégse")).Item("programmingToolStripMenuItem"); // cancelled: the read is logged
                 Assert.Equal(new[] { "20", "Rohlík", "3", "Pečivo", "A", "", "", "", "", "1", "0", "0", "0", "0", "" }, got[0]);
-                Assert.EndsWith("GetPLU_bynum(20): OK, Rohlík; 3; Pečivo; A; ; ; ; ; 1; 0; 0; 0; 0; ", Last(ui));
+                Assert.EndsWith("GetPLU_bynum(20): OK, Rohlík; 3; Pečivo; A; ; ; ; ; 1; 0; 0; 0; 0; ", ui.LastLine);
 
                 ui.Set("txtCode", "21");
                 ui.Then(Ui.Fill(null, "150", "Pečivo", "B", "", "", "", "", "0", "1", "0", "0")).Item("programmingToolStripMenuItem2");
-                Assert.EndsWith("setdepartment_bynum;21;150;Pečivo;B;;;;;0;1;0;0;", Last(ui));
+                Assert.EndsWith("setdepartment_bynum;21;150;Pečivo;B;;;;;0;1;0;0;", ui.LastLine);
                 ui.Then(Ui.Fill("21")).Call("departmentToolStripMenuItem_Click");
-                Assert.EndsWith("GetDepartment(21): OK, 150; Pečivo; B; ; ; ; ; 0; 1; 0; 0", Last(ui));
+                Assert.EndsWith("GetDepartment(21): OK, 150; Pečivo; B; ; ; ; ; 0; 1; 0; 0", ui.LastLine);
             });
         }
 
@@ -146,13 +141,13 @@ namespace service.Tests
                 ui.Connect();
                 ui.Then(Ui.Fill("20", "Jana", "2020")).Call("beállításokToolStripMenuItem_Click");
                 ui.Then(Ui.Fill("20")).Call("getSetupToolStripMenuItem_Click");
-                Assert.EndsWith("GetClerk(20): OK, Jana", Last(ui));
+                Assert.EndsWith("GetClerk(20): OK, Jana", ui.LastLine);
                 ui.Then(Ui.Fill("20", "2020")).Call("bekijelentekzésToolStripMenuItem_Click");
-                Assert.EndsWith("ClerkLogin(20, \"2020\"): OK", Last(ui));
+                Assert.EndsWith("ClerkLogin(20, \"2020\"): OK", ui.LastLine);
                 ui.Call("státuszToolStripMenuItem_Click");
                 Assert.Contains("clerk 20 Jana", ui.Seen.Last());
                 ui.Then(Ui.Fill("20", "0000")).Call("bekijelentekzésToolStripMenuItem_Click");
-                Assert.EndsWith("ClerkLogin(20, \"0000\"): wrong PIN", Last(ui));
+                Assert.EndsWith("ClerkLogin(20, \"0000\"): wrong PIN", ui.LastLine);
                 ui.Call("kijelentkezésToolStripMenuItem_Click");
             });
         }
@@ -164,16 +159,16 @@ namespace service.Tests
             {
                 ui.Connect();
                 ui.Then(f => { Ui.All(f).OfType<CheckBox>().First().Checked = true; Ui.Click((Control)f.AcceptButton); }).Item("gyakorlóÜzemmódToolStripMenuItem");
-                Assert.EndsWith("PracticeMode(True): OK", Last(ui));
+                Assert.EndsWith("PracticeMode(True): OK", ui.LastLine);
                 ui.Call("státuszToolStripMenuItem_Click");
                 Assert.Contains("practice mode on", ui.Seen.Last());
                 ui.Then(Ui.Fill()).Item("gyakorlóÜzemmódToolStripMenuItem");
-                Assert.EndsWith("PracticeMode(False): OK", Last(ui));
+                Assert.EndsWith("PracticeMode(False): OK", ui.LastLine);
 
                 ui.Then(Ui.Fill("20", "Výměna papíru")).Item("szervizTevékenységToolStripMenuItem");
-                Assert.EndsWith("ServiceActivity(20, \"Výměna papíru\"): OK", Last(ui));
+                Assert.EndsWith("ServiceActivity(20, \"Výměna papíru\"): OK", ui.LastLine);
                 ui.Then(Ui.Fill("12:34:56")).Item("mACCímBetöltésToolStripMenuItem");
-                Assert.StartsWith("SetMAC(\"12:34:56\"): MAC must be", Last(ui));
+                Assert.StartsWith("SetMAC(\"12:34:56\"): MAC must be", ui.LastLine);
 
                 ui.Item("névjegyToolStripMenuItem1");
                 System.Reflection.AssemblyName a = (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(NR330).Assembly).GetName();
@@ -190,15 +185,15 @@ namespace service.Tests
                 ui.Connect();
                 ui.Then(Read("2", before)).Call("regiszterekToolStripMenuItem_Click");
                 ui.Item("napzárásToolStripMenuItem");
-                string z = Regex.Match(Last(ui), @"^DayClose\(\): OK, Z (\d+),").Groups[1].Value;
+                string z = Regex.Match(ui.LastLine, @"^DayClose\(\): OK, Z (\d+),").Groups[1].Value;
                 ui.Then(Read("2", after)).Call("regiszterekToolStripMenuItem_Click");
                 Assert.Equal(int.Parse(before[0][1]) + 1, int.Parse(after[0][1]));
 
                 ui.Then(Ui.Fill(z, z)).Call("fMListaToolStripMenuItem_Click");
-                Assert.StartsWith("FMList(" + z + ", " + z + "): OK, Z " + z + ", ", Last(ui));
+                Assert.StartsWith("FMList(" + z + ", " + z + "): OK, Z " + z + ", ", ui.LastLine);
 
                 ui.Then(Ui.Fill(z, z)).Item("aEENaplófájlokUSBreStartMentésStartToolStripMenuItem");
-                Assert.EndsWith("XML2USB_start(" + z + ", " + z + "): OK", Last(ui));
+                Assert.EndsWith("XML2USB_start(" + z + ", " + z + "): OK", ui.LastLine);
                 ui.Item("aEENaplófájlokMentésStátuszToolStripMenuItem");
                 Assert.EndsWith(": 1 (saving Z " + z + "-" + z + ")", ui.Seen.Last());
                 ui.Item("aEENaplófájlokMentésStopToolStripMenuItem").Item("aEENaplófájlokMentésStátuszToolStripMenuItem");

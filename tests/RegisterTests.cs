@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -8,11 +7,6 @@ namespace service.Tests
     /// <summary>The register's rules, seen through the window's jobs.</summary>
     public class RegisterTests
     {
-        static string Last(Ui ui)
-        {
-            return ui.Log.TrimEnd('\n').Split('\n').Last();
-        }
-
         static void XReportUnconnected()
         {
             Ui.Run(ui => AppDomain.CurrentDomain.SetData("log", ui.Call("pénztárjelentésToolStripMenuItem_Click").Log));
@@ -38,18 +32,18 @@ namespace service.Tests
                 ui.Call("_btnOpenReceipt_Click").Call("SellItem_Click").Call("_btnGetSubtotal_Click").Call("_bntCloseItems_Click").Call("_btnPay_Click");
                 Assert.Equal("2,98", ui.Get<System.Windows.Forms.TextBox>("_txtMegfennmarado").Text);
                 ui.Call("_btnCloseReceipt_Click");
-                Assert.Equal("CloseReceipt(): not paid", Last(ui));
+                Assert.Equal("CloseReceipt(): not paid", ui.LastLine);
                 ui.Set("_txtOsszeg", "5").Call("_btnPay_Click").Call("_btnCloseReceipt_Click");
                 Assert.Equal("0", ui.Get<System.Windows.Forms.TextBox>("_txtMegfennmarado").Text);
-                Assert.StartsWith("CloseReceipt(): OK", Last(ui));
+                Assert.StartsWith("CloseReceipt(): OK", ui.LastLine);
 
                 ui.Item("pénztárjelentésToolStripMenuItem");
-                string sales = Regex.Match(Last(ui), "day sales ([0-9]+(,[0-9]+)?)").Groups[1].Value;
+                string sales = Regex.Match(ui.LastLine, "day sales ([0-9]+(,[0-9]+)?)").Groups[1].Value;
                 Assert.True(decimal.Parse(sales) >= 3.98m);
                 ui.Item("napzárásToolStripMenuItem");
-                Assert.EndsWith(", day sales " + sales, Last(ui));
+                Assert.EndsWith(", day sales " + sales, ui.LastLine);
                 ui.Item("pénztárjelentésToolStripMenuItem");
-                Assert.Contains("receipts 0, day sales 0,", Last(ui));
+                Assert.Contains("receipts 0, day sales 0,", ui.LastLine);
             });
         }
     }

@@ -174,6 +174,8 @@ namespace service.Tests
 
         public string Log { get { return Get<RichTextBox>("richTextBox1").Text; } }
 
+        public string LastLine { get { return Log.TrimEnd('\n').Split('\n').Last(); } }
+
         /// <summary>Connects through Szerviz → connect, answering the port dialog.</summary>
         public Ui Connect()
         {
