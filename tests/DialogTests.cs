@@ -69,7 +69,8 @@ namespace service.Tests
                 Assert.Equal("Tabulka 40", got[0][1]);
 
                 ui.Then(Ui.Fill("20", "1")).Item("rendszeropciókToolStripMenuItem");
-                ui.Then(Ui.Fill("20")).Call("rendszeropciókToolStripMenuItem1_Click");
+                // Option 21 read, the box changed to 20, OK: the read of the number in the box is logged.
+                ui.Then(f => { Ui.Boxes(f)[0].Text = "21"; Ui.Press("Beolvasás")(f); Ui.Fill("20")(f); }).Call("rendszeropciókToolStripMenuItem1_Click");
                 Assert.EndsWith("GetSysOpt(20): OK, 1", ui.LastLine);
 
                 // A number that does not parse: the message, and the dialog stays open until cancelled.

@@ -64,20 +64,19 @@ namespace service.Forms
 
         /// <summary>
         /// Adds Beolvasás, OK and Cancel to a query dialog. Both read the number in the box through
-        /// read, which shows what it got; OK reads first only if nothing was read yet.
+        /// read, which shows what it got; OK reads the number that is in the box when it is pressed.
         /// </summary>
         public static void Query(Form form, TextBox number, string title, Action<int> read)
         {
-            bool olvasva = false;
             Func<bool> olvas = () =>
             {
                 if (!Number(number, out int n))
                     return false;
                 read(n);
-                return olvasva = true;
+                return true;
             };
             Button(form, "Beolvasás", (s, e) => olvas());
-            Buttons(form, title, () => olvasva || olvas());
+            Buttons(form, title, olvas);
         }
 
         /// <summary>

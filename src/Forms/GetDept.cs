@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace service.Forms
 {
     /// <summary>
-    /// Reads a department with all its fields. OK reads first if nothing was read yet.
+    /// Reads a department with all its fields. OK reads the number in the box.
     /// </summary>
     public class GetDept : Form
     {

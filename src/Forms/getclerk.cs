@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace service.Forms
 {
     /// <summary>
-    /// Reads a clerk name. OK reads first if nothing was read yet.
+    /// Reads a clerk name. OK reads the number in the box.
     /// </summary>
     public class getclerk : Form
     {

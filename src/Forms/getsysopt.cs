@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace service.Forms
 {
     /// <summary>
-    /// Reads a system option. OK reads first if nothing was read yet.
+    /// Reads a system option. OK reads the number in the box.
     /// </summary>
     public class getsysopt : Form
     {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace service.Forms
 {
     /// <summary>
-    /// Reads a payment medium. OK reads first if nothing was read yet.
+    /// Reads a payment medium. OK reads the number in the box.
     /// </summary>
     public class getvaluta : Form
     {
