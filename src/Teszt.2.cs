@@ -870,10 +870,8 @@ namespace service.Forms
                             }
                             catch (Exception ex)
                             {
+                                // The failure is shown, then the progress label is hidden below.
                                 MessageBox.Show(ex.Message, Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                                // The exception is rethrown after the message box is shown, so the
-                                // progress label is not hidden when the export fails.
-                                throw;
                             }
 
                             lbFolyamat.Visible = false;

@@ -300,9 +300,9 @@ namespace service.Forms
             }
              catch
             {
-                // A failed parse only warns. The sale below still goes ahead with whatever text is
-                // in the fields.
+                // A failed parse is shown, and nothing is sent.
                 MessageBox.Show(Languages.GetString("Main_Mess_QuantityNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
             }
             try
             {
@@ -313,9 +313,9 @@ namespace service.Forms
             }
             catch
             {
-                // As above, the warning does not stop the call: _txtBValue then keeps its previous
-                // text.
+                // As above, nothing is sent.
                 MessageBox.Show(Languages.GetString("Main_Mess_QuantityUnitpriceNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
             }
 
             // Every argument is passed as the text currently in the form, including a quantity
@@ -422,6 +422,7 @@ namespace service.Forms
             catch
             {
                 MessageBox.Show(Languages.GetString("Main_Mess_QuantityNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
             }
             try
             {
@@ -430,6 +431,7 @@ namespace service.Forms
             catch
             {
                 MessageBox.Show(Languages.GetString("Main_Mess_QuantityUnitpriceNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
             }
             // kind is 1 when the PLU radio button is checked and 0 otherwise. SellDept and the
             // PLU/department queries use the same encoding.
@@ -550,14 +552,20 @@ namespace service.Forms
         }
 
         /// <summary>
-        /// Sends amount "0" with 255 as the third argument, where _btnPay sends 0. Int32.Parse
-        /// throws on a non-numeric payment type, because this handler has no TryParse guard.
+        /// Sends amount "0" with 255 as the third argument, where _btnPay sends 0. The payment type
+        /// has the same guard as in _btnPay.
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
+            int lenyeg = 0;
             StringBuilder a = new StringBuilder();
             StringBuilder f = new StringBuilder();
-            Log(NR330.Pay("0", Int32.Parse(textBoxPaymentType.Text),255, a, f));
+            if (!Int32.TryParse(textBoxPaymentType.Text, out lenyeg))
+            {
+                MessageBox.Show(Languages.GetString("Main_Mess_PaymentNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
+            Log(NR330.Pay("0", lenyeg,255, a, f));
             _txtMegfennmarado.Text = f.ToString();
         }
 
@@ -829,12 +837,14 @@ namespace service.Forms
         }
 
         /// <summary>
-        /// The same txtCode number is passed as both the PLU and the department number. Int32.Parse
-        /// throws if the field is not an integer.
+        /// The same txtCode number is passed as both the PLU and the department number. If the
+        /// field is not an integer, Mess_Error is shown and no dialog opens.
         /// </summary>
         private void setDepartmentToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int plu_nummer = Int32.Parse(txtCode.Text);
+            int plu_nummer;
+            if (!Dialogs.Number(txtCode, out plu_nummer))
+                return;
             int osztaly_nummer = Int32.Parse(txtCode.Text);
             setDepartment form = new setDepartment(plu_nummer,osztaly_nummer);
             form.ShowDialog();
@@ -940,15 +950,14 @@ namespace service.Forms
                     {
                         if (aktelem.Contains('-'))
                         {
-                            // Only the first two parts of a split range are read. Int64.Parse
-                            // throws on a blank or non-numeric part, which aborts the remaining
-                            // entries.
+                            // Only the first two parts of a split range are read.
                             tartomanyok = aktelem.Split('-');
-                            // Both ends of a range must lie below WEBEI_B, or the range is only
-                            // logged as rejected. The entries before it have already been sent.
-                            if (Int64.Parse(tartomanyok[0]) < Constants.WEBEI_B && Int64.Parse(tartomanyok[1]) < Constants.WEBEI_B)
+                            // Both ends of a range must be numbers below WEBEI_B, or the range is
+                            // only logged as rejected and the next entries go on. The entries
+                            // before it have already been sent.
+                            if (Int64.TryParse(tartomanyok[0], out long tol) && Int64.TryParse(tartomanyok[1], out long ig) && tol < Constants.WEBEI_B && ig < Constants.WEBEI_B)
                             {
-                                Log(NR330.PLUDelete(Int64.Parse(tartomanyok[0]), Int64.Parse(tartomanyok[1])));
+                                Log(NR330.PLUDelete(tol, ig));
                             }
                             else
                             {
@@ -959,11 +968,11 @@ namespace service.Forms
                         }
                         else
                         {
-                            // A single number gets the same upper bound and is sent through
+                            // A single number gets the same rule and is sent through
                             // SetPLUDelete, not PLUDelete.
-                            if (Int64.Parse(aktelem) < Constants.WEBEI_B)
+                            if (Int64.TryParse(aktelem, out long szam) && szam < Constants.WEBEI_B)
                             {
-                                Log(NR330.SetPLUDelete(Int64.Parse(aktelem)));
+                                Log(NR330.SetPLUDelete(szam));
                             }
                             else
                             {

@@ -105,6 +105,8 @@ namespace service.Tests
                 Assert.Equal(new[] { "20", "Rohlík", "3", "Pečivo", "A", "", "", "", "", "1", "0", "0", "0", "0", "" }, got[0]);
                 Assert.EndsWith("GetPLU_bynum(20): OK, Rohlík; 3; Pečivo; A; ; ; ; ; 1; 0; 0; 0; 0; ", ui.LastLine);
 
+                ui.Then(Ui.Press("OK")).Set("txtCode", "x").Item("programmingToolStripMenuItem2"); // not a number: no dialog
+                Assert.Equal(Languages.GetString("Mess_Error") + ": x", ui.Seen.Last());
                 ui.Set("txtCode", "21");
                 ui.Then(Ui.Fill(null, "150", "Pečivo", "B", "", "", "", "", "0", "1", "0", "0")).Item("programmingToolStripMenuItem2");
                 Assert.EndsWith("setdepartment_bynum;21;150;Pečivo;B;;;;;0;1;0;0;", ui.LastLine);

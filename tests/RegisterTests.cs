@@ -35,6 +35,9 @@ namespace service.Tests
                 Assert.Equal("CloseReceipt(): not paid", ui.LastLine);
                 ui.Set("_txtOsszeg", "5").Call("_btnPay_Click").Call("_btnCloseReceipt_Click");
                 Assert.Equal("0", ui.Get<System.Windows.Forms.TextBox>("_txtMegfennmarado").Text);
+                // Paying the rest with a payment type that is not a number: the message, nothing sent.
+                ui.Set("textBoxPaymentType", "x").Then(Ui.Press("OK")).Call("button2_Click");
+                Assert.Equal(Languages.GetString("Mess_Error") + ": " + Languages.GetString("Main_Mess_PaymentNotValid"), ui.Seen[ui.Seen.Count - 1]);
                 Assert.StartsWith("CloseReceipt(): OK", ui.LastLine);
 
                 ui.Item("pénztárjelentésToolStripMenuItem");

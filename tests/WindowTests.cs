@@ -75,6 +75,9 @@ namespace service.Tests
                 Assert.Contains("SetPLUDelete(15): OK\nPLUDelete(10, 12): OK", log);
                 Assert.Contains(Languages.GetString("Conf_PLUDelete") + ": 10000", log);
                 Assert.Contains(Languages.GetString("Conf_PLURange") + ": 11-10000", log);
+                // A range with no end and a blank or non-numeric entry are refused, and the list goes on.
+                ui.Then(Ui.Press("Yes")).Set("txtCode", "17-,x,,16").Item("deletePLUToolStripMenuItem");
+                Assert.EndsWith(Languages.GetString("Conf_PLURange") + ": 17-\n\n\n" + Languages.GetString("Conf_PLUDelete") + ": x\n\n\n" + Languages.GetString("Conf_PLUDelete") + ": \n\nSetPLUDelete(16): OK", ui.Log.TrimEnd('\n'));
                 ui.Then(f => { Ui.Boxes(f)[0].Text = "15"; Ui.Press("Beolvasás")(f); Ui.Press("Mégse")(f); }).Item("programmingToolStripMenuItem");
                 Assert.DoesNotContain("Voda", ui.Log.Substring(log.Length));
             });
@@ -90,6 +93,11 @@ namespace service.Tests
                 ui.Then(Ui.Fill("3", "1", "0", "P3", "Karta", "1,00", "50")).Item("programmingToolStripMenuItem1");
                 ui.Then(Ui.File(file), Ui.Fill("3", "3"), Ui.Press("OK")).Item("saveAllToFileToolStripMenuItem");
                 Assert.Equal("setpaymentmedia_bynum;3;1;0;P3;Karta;1,00;50;\r\n", File.ReadAllText(file));
+                // A file that cannot be written: the error is shown and the progress label hidden.
+                using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.None))
+                    ui.Then(Ui.Later(Ui.File(file)), Ui.Press("OK"), Ui.Fill("3", "3"), Ui.Press("OK")).Item("saveAllToFileToolStripMenuItem");
+                Assert.StartsWith(Languages.GetString("Mess_Error") + ": Sharing violation", ui.Seen.Last());
+                Assert.False(ui.Get<Label>("lbFolyamat").Visible);
             });
         }
     }
