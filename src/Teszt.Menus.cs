@@ -49,7 +49,7 @@ namespace service.Forms
         {
             getfejlec z = new getfejlec();
             z.ShowDialog();
-            Log(z.asdasd);
+            Log(z.valasz);
         }
 
         private void áFAAdatokToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -103,7 +103,7 @@ namespace service.Forms
 
             if (z.DialogResult == DialogResult.OK)
             {
-                Log(z.asdasd);
+                Log(z.valasz);
             }
         }
 
@@ -111,7 +111,7 @@ namespace service.Forms
         {
             StatusLekerdezes sl = new StatusLekerdezes();
             sl.ShowDialog();
-            Log(sl.asdasd);
+            Log(sl.valasz);
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace service.Forms
 
             if (g.DialogResult == DialogResult.OK)
             {
-                Log(g.asdasd);
+                Log(g.valasz);
             }
         }
 
@@ -369,7 +369,7 @@ namespace service.Forms
 
             if (p.DialogResult == DialogResult.OK)
             {
-                Log(p.asdasd);
+                Log(p.valasz);
             }
         }
 
@@ -385,7 +385,7 @@ namespace service.Forms
 
             if (p.DialogResult == DialogResult.OK)
             {
-                Log(p.asdasd);
+                Log(p.valasz);
             }
         }
 
@@ -404,7 +404,7 @@ namespace service.Forms
 
             if (p.DialogResult == DialogResult.OK)
             {
-                Log(p.asdasd);
+                Log(p.valasz);
             }
         }
 
@@ -415,7 +415,7 @@ namespace service.Forms
 
             if (gd.DialogResult == DialogResult.OK)
             {
-                Log(gd.asdasd);
+                Log(gd.valasz);
             }
         }
         #endregion
@@ -434,7 +434,7 @@ namespace service.Forms
 
             if (gc.DialogResult == DialogResult.OK)
             {
-                Log(gc.asdasd);
+                Log(gc.valasz);
             }
         }
         #endregion
@@ -673,7 +673,7 @@ namespace service.Forms
        
             SetDeptFrm z = new SetDeptFrm(true);
             z.ShowDialog();
-            Log(z.asdasd);
+            Log(z.valasz);
         }
 
         /// <summary>
@@ -903,7 +903,7 @@ namespace service.Forms
             
             setvaluta z = new setvaluta();
             z.ShowDialog();
-            Log(z.asdasd);
+            Log(z.valasz);
         }
 
         /// <summary>

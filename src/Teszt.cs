@@ -616,7 +616,7 @@ namespace service.Forms
             xml.ShowDialog();
             if (xml.DialogResult == DialogResult.OK)
             {
-                Log(xml.asdasd);
+                Log(xml.valasz);
             }
         }
 
@@ -665,7 +665,7 @@ namespace service.Forms
             gyak.ShowDialog();
             if (gyak.DialogResult == DialogResult.OK)
             {
-                Log(gyak.asdasd);
+                Log(gyak.valasz);
             }
         }
 
@@ -675,7 +675,7 @@ namespace service.Forms
             ser.ShowDialog();
             if (ser.DialogResult == DialogResult.OK)
             {
-                Log(ser.asdasd);
+                Log(ser.valasz);
             }
         }
 
@@ -702,7 +702,7 @@ namespace service.Forms
         {
             APszamprogramozas Apszam = new APszamprogramozas();
             Apszam.ShowDialog();
-            Log(Apszam.asdasd);
+            Log(Apszam.valasz);
         }
 
         private void adószámToolStripMenuItem_Click(object sender, EventArgs e)
@@ -711,7 +711,7 @@ namespace service.Forms
             ado.ShowDialog();
             if (ado.DialogResult == DialogResult.OK)
             {
-                Log(ado.asdasd);
+                Log(ado.valasz);
             }
 
         }
@@ -723,7 +723,7 @@ namespace service.Forms
         {
             setfejlec fejlec = new setfejlec();
             fejlec.ShowDialog();
-            Log(fejlec.asdasd);
+            Log(fejlec.valasz);
         }
 
         /// <summary>
@@ -733,14 +733,14 @@ namespace service.Forms
         {
             AfaProgramozas Afa = new AfaProgramozas(false);
             Afa.ShowDialog();
-            Log(Afa.asdasd);
+            Log(Afa.valasz);
         }
 
         private void autoÁFAAdatokToolStripMenuItem_Click(object sender, EventArgs e)
         {
             AfaProgramozas Autoafa = new AfaProgramozas(true);
             Autoafa.ShowDialog();
-            Log(Autoafa.asdasd);
+            Log(Autoafa.valasz);
         }
 
         private void euróDátumokToolStripMenuItem_Click(object sender, EventArgs e)
@@ -749,7 +749,7 @@ namespace service.Forms
             euro.ShowDialog();
             if (euro.DialogResult == DialogResult.OK)
             {
-                Log(euro.asdasd);
+                Log(euro.valasz);
             }
         }
 
@@ -763,7 +763,7 @@ namespace service.Forms
             sok.ShowDialog();
             if (sok.DialogResult == DialogResult.OK)
             {
-                Log(sok.asdasd);
+                Log(sok.valasz);
             }
         }
 
@@ -776,7 +776,7 @@ namespace service.Forms
             adatablaset.ShowDialog();
             if (adatablaset.DialogResult == DialogResult.OK)
             {
-                Log(adatablaset.asdasd);
+                Log(adatablaset.valasz);
             }
         }
 
@@ -786,7 +786,7 @@ namespace service.Forms
             sys.ShowDialog();
             if (sys.DialogResult == DialogResult.OK)
             {
-                Log(sys.asdasd);
+                Log(sys.valasz);
             }
         }
 
@@ -796,7 +796,7 @@ namespace service.Forms
             datumiddaaa.ShowDialog();
             if (datumiddaaa.DialogResult == DialogResult.OK)
             {
-                Log(datumiddaaa.asdasd);
+                Log(datumiddaaa.valasz);
             }
         }
 
@@ -1006,7 +1006,7 @@ namespace service.Forms
             print.ShowDialog();
             if (print.DialogResult == DialogResult.OK)
             {
-                Log2(print.asdasd);
+                Log2(print.valasz);
             }
         }
 
@@ -1016,7 +1016,7 @@ namespace service.Forms
             print.ShowDialog();
             if (print.DialogResult == DialogResult.OK)
             {
-                Log2(print.asdasd);
+                Log2(print.valasz);
             }
         }
 

@@ -9,14 +9,14 @@ namespace service.Forms
     /// </summary>
     public class APszamprogramozas : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public APszamprogramozas()
         {
             StringBuilder sb = new StringBuilder();
-            asdasd = NR330.GetDataTable(44, sb);
+            valasz = NR330.GetDataTable(44, sb);
             TextBox ap = Dialogs.Field(this, "AP szám", sb.ToString());
-            Dialogs.Buttons(this, "AP szám programozás", () => { asdasd = NR330.SetDataTable(44, ap.Text); return true; });
+            Dialogs.Buttons(this, "AP szám programozás", () => { valasz = NR330.SetDataTable(44, ap.Text); return true; });
         }
     }
 }

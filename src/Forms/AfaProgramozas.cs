@@ -9,18 +9,18 @@ namespace service.Forms
     /// </summary>
     public class AfaProgramozas : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public AfaProgramozas(bool auto)
         {
             StringBuilder start = new StringBuilder(), data = new StringBuilder();
-            asdasd = auto ? NR330.GetAutoVat(start, data) : NR330.GetVat(data);
+            valasz = auto ? NR330.GetAutoVat(start, data) : NR330.GetVat(data);
             TextBox kezdet = auto ? Dialogs.Field(this, "Kezdő időpont", start.ToString()) : null;
             TextBox adat = Dialogs.Field(this, "ÁFA adatok", data.ToString(), true);
             adat.AcceptsReturn = true;
             Dialogs.Buttons(this, auto ? "Automatikus ÁFA programozás" : "ÁFA programozás", () =>
             {
-                asdasd = auto ? NR330.SetAutoVat(kezdet.Text, adat.Text) : NR330.SetVat(adat.Text);
+                valasz = auto ? NR330.SetAutoVat(kezdet.Text, adat.Text) : NR330.SetVat(adat.Text);
                 return true;
             });
         }

@@ -8,7 +8,7 @@ namespace service.Forms
     /// </summary>
     public class EuroDatum : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public EuroDatum()
         {
@@ -18,7 +18,7 @@ namespace service.Forms
             TextBox arf = Dialogs.Field(this, "Árfolyam");
             Dialogs.Buttons(this, "Euró dátumok", () =>
             {
-                asdasd = NR330.SetEuroSwitchDate(elo.Text, valt.Text, zar.Text, arf.Text);
+                valasz = NR330.SetEuroSwitchDate(elo.Text, valt.Text, zar.Text, arf.Text);
                 return true;
             });
         }

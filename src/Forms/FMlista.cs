@@ -8,7 +8,7 @@ namespace service.Forms
     /// </summary>
     public class FMlista : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public FMlista()
         {
@@ -18,7 +18,7 @@ namespace service.Forms
             {
                 if (!Dialogs.Number(tol, out int a) || !Dialogs.Number(ig, out int b))
                     return false;
-                asdasd = NR330.FMList(a, b);
+                valasz = NR330.FMList(a, b);
                 return true;
             });
         }

@@ -9,7 +9,7 @@ namespace service.Forms
     /// </summary>
     public class GetDept : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public GetDept()
         {
@@ -23,7 +23,7 @@ namespace service.Forms
                 StringBuilder[] t = new StringBuilder[6];
                 for (int i = 0; i < t.Length; i++)
                     t[i] = new StringBuilder(256);
-                asdasd = NR330.GetDepartment(n, ref ar, t[0], t[1], t[2], t[3], t[4], t[5], ref suly, ref tr, ref neg, ref hozz);
+                valasz = NR330.GetDepartment(n, ref ar, t[0], t[1], t[2], t[3], t[4], t[5], ref suly, ref tr, ref neg, ref hozz);
                 object[] v = { ar, t[0], t[1], t[2], t[3], t[4], t[5], suly, tr, neg, hozz };
                 for (int i = 0; i < v.Length; i++)
                     f[i].Text = v[i].ToString();

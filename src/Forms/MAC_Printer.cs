@@ -8,12 +8,12 @@ namespace service.Forms
     /// </summary>
     public class MAC_Printer : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public MAC_Printer()
         {
             TextBox mac = Dialogs.Field(this, "MAC cím");
-            Dialogs.Buttons(this, "MAC cím betöltése", () => { asdasd = NR330.SetMAC(mac.Text.Trim()); return true; });
+            Dialogs.Buttons(this, "MAC cím betöltése", () => { valasz = NR330.SetMAC(mac.Text.Trim()); return true; });
         }
     }
 }

@@ -8,13 +8,13 @@ namespace service.Forms
     /// </summary>
     public class Megszemelyesites : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public Megszemelyesites()
         {
             TextBox ap = Dialogs.Field(this, "AP szám");
             TextBox tpid = Dialogs.Field(this, "Adószám");
-            Dialogs.Buttons(this, "Megszemélyesítés", () => { asdasd = NR330.Personalize(ap.Text, tpid.Text); return true; });
+            Dialogs.Buttons(this, "Megszemélyesítés", () => { valasz = NR330.Personalize(ap.Text, tpid.Text); return true; });
         }
     }
 }

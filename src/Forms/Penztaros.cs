@@ -8,7 +8,7 @@ namespace service.Forms
     /// </summary>
     public class Penztaros : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public Penztaros()
         {
@@ -19,7 +19,7 @@ namespace service.Forms
             {
                 if (!Dialogs.Number(szam, out int n))
                     return false;
-                asdasd = NR330.ClerkLogin(n, pin.Text);
+                valasz = NR330.ClerkLogin(n, pin.Text);
                 return true;
             });
         }

@@ -8,7 +8,7 @@ namespace service.Forms
     /// </summary>
     public class PenztarosSetup : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public PenztarosSetup()
         {
@@ -19,7 +19,7 @@ namespace service.Forms
             {
                 if (!Dialogs.Number(szam, out int n))
                     return false;
-                asdasd = NR330.SetClerk(n, nev.Text, pin.Text);
+                valasz = NR330.SetClerk(n, nev.Text, pin.Text);
                 return true;
             });
         }

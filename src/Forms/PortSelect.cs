@@ -9,7 +9,7 @@ namespace service.Forms
     /// </summary>
     public class PortSelect : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
         public string selectedport = NR330.Port ?? Languages.GetString("PortSelect_Mess_NotConnected");
 
         public PortSelect()
@@ -24,13 +24,13 @@ namespace service.Forms
                 string hiba = Languages.GetString("PortSelect_Mess_NotConnected");
                 if (port.Text.Trim() != "")
                 {
-                    asdasd = NR330.OpenPort(port.Text.Trim());
-                    if (asdasd.Item1 == 0)
+                    valasz = NR330.OpenPort(port.Text.Trim());
+                    if (valasz.Item1 == 0)
                     {
                         selectedport = NR330.Port;
                         return true;
                     }
-                    hiba = asdasd.Item2;
+                    hiba = valasz.Item2;
                 }
                 MessageBox.Show(hiba, Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;

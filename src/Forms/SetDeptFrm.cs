@@ -15,7 +15,7 @@ namespace service.Forms
             "Adótábla (tranzakció tiltás)", "Adótábla (negatív tiltás)", "Adótábla (hozzáadás tiltás)", "Súlyos",
             "Tranzakció tiltás", "Negatív tiltás", "Hozzáadás tiltás", "Kapcsolt szám", "Kapcsolt PLU" };
 
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
         protected TextBox szam;
         protected TextBox[] t = new TextBox[14];
         bool plu;
@@ -32,8 +32,8 @@ namespace service.Forms
                 t[i] = Dialogs.Field(this, cimkek[i]);
             Dialogs.Button(this, "Beolvasás", (s, e) =>
             {
-                if (Beolvas() && asdasd.Item1 != 0)
-                    MessageBox.Show(asdasd.Item2, Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                if (Beolvas() && valasz.Item1 != 0)
+                    MessageBox.Show(valasz.Item2, Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             });
             Dialogs.Buttons(this, plu ? "PLU programozás" : "Osztály programozás", Ok);
             Beolvas();
@@ -51,9 +51,9 @@ namespace service.Forms
             int[] v = new int[14];
             for (int i = 0; i < 14; i++)
                 s[i] = new StringBuilder();
-            asdasd = plu ? NR330.GetPLU_bynum(n, s[0], ref v[1], s[2], s[3], s[4], s[5], s[6], s[7], ref v[8], ref v[9], ref v[10], ref v[11], ref v[12], s[13])
+            valasz = plu ? NR330.GetPLU_bynum(n, s[0], ref v[1], s[2], s[3], s[4], s[5], s[6], s[7], ref v[8], ref v[9], ref v[10], ref v[11], ref v[12], s[13])
                 : NR330.GetDepartment(n, ref v[1], s[2], s[3], s[4], s[5], s[6], s[7], ref v[8], ref v[9], ref v[10], ref v[11]);
-            if (asdasd.Item1 == 0)
+            if (valasz.Item1 == 0)
                 for (int i = 0; i < 14; i++)
                     if (t[i] != null)
                         t[i].Text = Egesz(i) ? v[i].ToString() : s[i].ToString();
@@ -70,7 +70,7 @@ namespace service.Forms
                 if (t[i] != null && Egesz(i) && !Dialogs.Number(t[i], out v[i]))
                     return false;
             string[] s = Array.ConvertAll(t, b => b == null ? "" : b.Text);
-            asdasd = plu ? NR330.SetPLU_bynum(n, s[0], v[1], s[2], s[3], s[4], s[5], s[6], s[7], v[8], v[9], v[10], v[11], v[12], s[13])
+            valasz = plu ? NR330.SetPLU_bynum(n, s[0], v[1], s[2], s[3], s[4], s[5], s[6], s[7], v[8], v[9], v[10], v[11], v[12], s[13])
                 : NR330.SetDepartment_bynum(n, v[1], s[2], s[3], s[4], s[5], s[6], s[7], v[8], v[9], v[10], v[11]);
             return true;
         }

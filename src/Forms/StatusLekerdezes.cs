@@ -9,12 +9,12 @@ namespace service.Forms
     /// </summary>
     public class StatusLekerdezes : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public StatusLekerdezes()
         {
             StringBuilder status = new StringBuilder(1024);
-            asdasd = NR330.GetStatus(status);
+            valasz = NR330.GetStatus(status);
             Dialogs.Field(this, "Státusz", status.ToString(), true).ReadOnly = true;
             Dialogs.Buttons(this, "Státusz lekérdezése", () => true);
         }

@@ -8,7 +8,7 @@ namespace service.Forms
     /// </summary>
     public class SzervizesTevekenyseg : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public SzervizesTevekenyseg()
         {
@@ -18,7 +18,7 @@ namespace service.Forms
             {
                 if (!Dialogs.Number(azon, out int n))
                     return false;
-                asdasd = NR330.ServiceActivity(n, leiras.Text);
+                valasz = NR330.ServiceActivity(n, leiras.Text);
                 return true;
             });
         }

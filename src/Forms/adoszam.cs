@@ -8,12 +8,12 @@ namespace service.Forms
     /// </summary>
     public class adoszam : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public adoszam()
         {
             TextBox tpid = Dialogs.Field(this, "Adószám");
-            Dialogs.Buttons(this, "Adószám programozás", () => { asdasd = NR330.SetTPID(tpid.Text); return true; });
+            Dialogs.Buttons(this, "Adószám programozás", () => { valasz = NR330.SetTPID(tpid.Text); return true; });
         }
     }
 }

@@ -9,12 +9,12 @@ namespace service.Forms
     /// </summary>
     public class datumido : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public datumido()
         {
             TextBox ido = Dialogs.Field(this, "Dátum (éééé.hh.nn óó:pp)", DateTime.Now.ToString("yyyy.MM.dd HH:mm", CultureInfo.InvariantCulture));
-            Dialogs.Buttons(this, "Dátum és idő", () => { asdasd = NR330.SetDateTime(ido.Text); return true; });
+            Dialogs.Buttons(this, "Dátum és idő", () => { valasz = NR330.SetDateTime(ido.Text); return true; });
         }
     }
 }

@@ -9,7 +9,7 @@ namespace service.Forms
     /// </summary>
     public class getclerk : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public getclerk()
         {
@@ -19,7 +19,7 @@ namespace service.Forms
             Dialogs.Query(this, szam, "Pénztáros lekérdezése", n =>
             {
                 StringBuilder v = new StringBuilder(256);
-                asdasd = NR330.GetClerk(n, v);
+                valasz = NR330.GetClerk(n, v);
                 nev.Text = v.ToString();
             });
         }

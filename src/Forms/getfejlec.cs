@@ -9,12 +9,12 @@ namespace service.Forms
     /// </summary>
     public class getfejlec : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public getfejlec()
         {
             StringBuilder sorok = new StringBuilder(1024);
-            asdasd = NR330.GetHeader(sorok);
+            valasz = NR330.GetHeader(sorok);
             Dialogs.Field(this, "Fejléc és lábléc", sorok.ToString(), true).ReadOnly = true;
             Dialogs.Buttons(this, "Fejléc és lábléc lekérdezése", () => true);
         }

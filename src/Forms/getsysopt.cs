@@ -9,7 +9,7 @@ namespace service.Forms
     /// </summary>
     public class getsysopt : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public getsysopt()
         {
@@ -19,7 +19,7 @@ namespace service.Forms
             Dialogs.Query(this, szam, "Rendszeropció lekérdezése", n =>
             {
                 StringBuilder v = new StringBuilder(1024);
-                asdasd = NR330.GetSysOpt(n, v);
+                valasz = NR330.GetSysOpt(n, v);
                 ertek.Text = v.ToString();
             });
         }

@@ -9,7 +9,7 @@ namespace service.Forms
     /// </summary>
     public class getvaluta : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public getvaluta()
         {
@@ -20,7 +20,7 @@ namespace service.Forms
             {
                 int f1024 = 0, nyitott = 0;
                 StringBuilder f287 = new StringBuilder(256), nev = new StringBuilder(256), arf = new StringBuilder(256), ert = new StringBuilder(256);
-                asdasd = NR330.GetPaymentMedia(n, ref f1024, ref nyitott, f287, nev, arf, ert);
+                valasz = NR330.GetPaymentMedia(n, ref f1024, ref nyitott, f287, nev, arf, ert);
                 object[] v = { f1024, nyitott, f287, nev, arf, ert };
                 for (int i = 0; i < v.Length; i++)
                     f[i].Text = v[i].ToString();

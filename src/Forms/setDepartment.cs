@@ -15,7 +15,7 @@ namespace service.Forms
 
         void Sor()
         {
-            utolsosor = asdasd;
+            utolsosor = valasz;
             string sor = "setdepartment_bynum;" + szam.Text + ";";
             for (int i = 1; i < 12; i++)
                 sor += t[i].Text + ";";

@@ -8,7 +8,7 @@ namespace service.Forms
     /// </summary>
     public class setdatatable : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public setdatatable()
         {
@@ -19,7 +19,7 @@ namespace service.Forms
                 int n;
                 if (!Dialogs.Number(szam, out n))
                     return false;
-                asdasd = NR330.SetDataTable(n, ertek.Text);
+                valasz = NR330.SetDataTable(n, ertek.Text);
                 return true;
             });
         }

@@ -9,15 +9,15 @@ namespace service.Forms
     /// </summary>
     public class setfejlec : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public setfejlec()
         {
             StringBuilder sb = new StringBuilder();
-            asdasd = NR330.GetHeader(sb);
+            valasz = NR330.GetHeader(sb);
             TextBox sorok = Dialogs.Field(this, "Fejléc / lábléc sorok", sb.ToString(), true);
             sorok.AcceptsReturn = true;
-            Dialogs.Buttons(this, "Fejléc / lábléc programozás", () => { asdasd = NR330.SetHeader(sorok.Text); return true; });
+            Dialogs.Buttons(this, "Fejléc / lábléc programozás", () => { valasz = NR330.SetHeader(sorok.Text); return true; });
         }
     }
 }

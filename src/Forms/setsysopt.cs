@@ -8,7 +8,7 @@ namespace service.Forms
     /// </summary>
     public class setsysopt : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public setsysopt()
         {
@@ -19,7 +19,7 @@ namespace service.Forms
                 int n;
                 if (!Dialogs.Number(szam, out n))
                     return false;
-                asdasd = NR330.SetSysOpt(n, ertek.Text);
+                valasz = NR330.SetSysOpt(n, ertek.Text);
                 return true;
             });
         }

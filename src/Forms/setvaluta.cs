@@ -9,7 +9,7 @@ namespace service.Forms
     /// </summary>
     public class setvaluta : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
         TextBox szam, f1024, nyitott, f287, nev, arfolyam, ertek;
 
         public setvaluta()
@@ -23,15 +23,15 @@ namespace service.Forms
             ertek = Dialogs.Field(this, "Érték");
             Dialogs.Button(this, "Beolvasás", (s, e) =>
             {
-                if (Beolvas() && asdasd.Item1 != 0)
-                    MessageBox.Show(asdasd.Item2, Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                if (Beolvas() && valasz.Item1 != 0)
+                    MessageBox.Show(valasz.Item2, Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             });
             Dialogs.Buttons(this, "Fizetőeszköz programozás", () =>
             {
                 int n, f, o;
                 if (!Dialogs.Number(szam, out n) || !Dialogs.Number(f1024, out f) || !Dialogs.Number(nyitott, out o))
                     return false;
-                asdasd = NR330.SetPaymentMedia(n, f, o, f287.Text, nev.Text, arfolyam.Text, ertek.Text);
+                valasz = NR330.SetPaymentMedia(n, f, o, f287.Text, nev.Text, arfolyam.Text, ertek.Text);
                 return true;
             });
             Beolvas();
@@ -43,8 +43,8 @@ namespace service.Forms
             if (!Dialogs.Number(szam, out n))
                 return false;
             StringBuilder a = new StringBuilder(), b = new StringBuilder(), c = new StringBuilder(), d = new StringBuilder();
-            asdasd = NR330.GetPaymentMedia(n, ref f, ref o, a, b, c, d);
-            if (asdasd.Item1 == 0)
+            valasz = NR330.GetPaymentMedia(n, ref f, ref o, a, b, c, d);
+            if (valasz.Item1 == 0)
             {
                 f1024.Text = f.ToString();
                 nyitott.Text = o.ToString();

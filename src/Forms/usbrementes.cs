@@ -8,7 +8,7 @@ namespace service.Forms
     /// </summary>
     public class usbrementes : Form
     {
-        public Tuple<int, string> asdasd;
+        public Tuple<int, string> valasz;
 
         public usbrementes()
         {
@@ -18,7 +18,7 @@ namespace service.Forms
             {
                 if (!Dialogs.Number(tol, out int a) || !Dialogs.Number(ig, out int b))
                     return false;
-                asdasd = NR330.XML2USB_start(a, b);
+                valasz = NR330.XML2USB_start(a, b);
                 return true;
             });
         }
