@@ -121,7 +121,7 @@ namespace service.Forms
         private void adattáblaToolStripMenuItem1_Click(object sender, EventArgs e)
         {
 
-            Thread thread = new Thread(asdasdasd5);
+            Thread thread = new Thread(ShowDataTableQuery);
             thread.Start();
             while (thread.IsAlive)
             {
@@ -135,7 +135,7 @@ namespace service.Forms
                    
         }
 
-        public void asdasdasd5()
+        public void ShowDataTableQuery()
         {
             AdattablaLekerdezes a1 = new AdattablaLekerdezes();
             a1.ShowDialog();
@@ -184,7 +184,7 @@ namespace service.Forms
         /// </summary>
         private void napzárásToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Thread thread = new Thread(asdasdasd4);
+            Thread thread = new Thread(RunDayClose);
             thread.Start();
             while (thread.IsAlive)
             {
@@ -201,7 +201,7 @@ namespace service.Forms
         /// <summary>
         /// Writes the shared ret field, which the click handler reads after the thread has exited.
         /// </summary>
-        public void asdasdasd4()
+        public void RunDayClose()
         {
             ret = NR330.DayClose();
         }
@@ -211,7 +211,7 @@ namespace service.Forms
         /// </summary>
         private void pénztárjelentésToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Thread thread = new Thread(asdasdasd3);
+            Thread thread = new Thread(RunXReport);
             thread.Start();
             while (thread.IsAlive)
             {
@@ -225,7 +225,7 @@ namespace service.Forms
             Log(ret);             
         }
 
-        public void asdasdasd3()
+        public void RunXReport()
         {
             ret = NR330.XReport();
         }
@@ -274,7 +274,7 @@ namespace service.Forms
 
             if (p1.DialogResult == DialogResult.OK)
             {
-                Thread thread = new Thread(asdasdasd2);
+                Thread thread = new Thread(CheckConnection);
                 thread.Start();
                 while (thread.IsAlive)
                 {
@@ -295,7 +295,7 @@ namespace service.Forms
         /// A positive status code shows a not-connected message and returns before decs is set, so
         /// decs becomes 2 only after a successful status read.
         /// </summary>
-        public void asdasdasd2()
+        public void CheckConnection()
         {
             StringBuilder status = new StringBuilder(500);
             ret = NR330.GetStatus(status);
@@ -316,7 +316,7 @@ namespace service.Forms
         /// </summary>
         private void eCRRegiszterekNyomtatásaToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            Thread thread = new Thread(asdasdasd);
+            Thread thread = new Thread(RunRegisterPrint);
             thread.Start();
             while (thread.IsAlive)
             {
@@ -330,7 +330,7 @@ namespace service.Forms
             Log(ret);
         }
 
-        public void asdasdasd()
+        public void RunRegisterPrint()
         {
             ret = NR330.RegisterPrint();
         }
