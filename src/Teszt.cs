@@ -349,15 +349,15 @@ namespace service.Forms
         /// </summary>
         private void _btnPay_Click(object sender, EventArgs e)
         {
-            int lenyeg = 0;
+            int paymentType = 0;
             StringBuilder a = new StringBuilder();
             StringBuilder f = new StringBuilder();
-            if (!Int32.TryParse(textBoxPaymentType.Text, out lenyeg))
+            if (!Int32.TryParse(textBoxPaymentType.Text, out paymentType))
             {
                 MessageBox.Show(Languages.GetString("Main_Mess_PaymentNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            Log(NR330.Pay(_txtOsszeg.Text, lenyeg,0, a, f));
+            Log(NR330.Pay(_txtOsszeg.Text, paymentType,0, a, f));
             _txtMegfennmarado.Text = f.ToString();
         }
 
@@ -452,12 +452,12 @@ namespace service.Forms
         /// </summary>
         private void _btnPenzKi_Click(object sender, EventArgs e)
         {
-            int otthing = 0;
+            int osszeg = 0;
             StringBuilder  elsostring = new StringBuilder(30);
             StringBuilder uccso = new StringBuilder(30);
-            if (Int32.TryParse(textBox11.Text, out otthing))
+            if (Int32.TryParse(textBox11.Text, out osszeg))
             {
-                Log(NR330.CashOut(textBox3.Text, otthing, textBox1.Text, elsostring, uccso));
+                Log(NR330.CashOut(textBox3.Text, osszeg, textBox1.Text, elsostring, uccso));
             }
             else
             {
@@ -470,12 +470,12 @@ namespace service.Forms
         /// </summary>
         private void _btnPenzBe_Click(object sender, EventArgs e)
         {
-            int otthing = 0;
+            int osszeg = 0;
             StringBuilder elsostring = new StringBuilder(30);
             StringBuilder uccso = new StringBuilder(30);
-            if (Int32.TryParse(textBox11.Text, out otthing))
+            if (Int32.TryParse(textBox11.Text, out osszeg))
             {
-                Log(NR330.CashIn(textBox3.Text, otthing, textBox1.Text, elsostring, uccso));
+                Log(NR330.CashIn(textBox3.Text, osszeg, textBox1.Text, elsostring, uccso));
             }
             else
             {
@@ -557,15 +557,15 @@ namespace service.Forms
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
-            int lenyeg = 0;
+            int paymentType = 0;
             StringBuilder a = new StringBuilder();
             StringBuilder f = new StringBuilder();
-            if (!Int32.TryParse(textBoxPaymentType.Text, out lenyeg))
+            if (!Int32.TryParse(textBoxPaymentType.Text, out paymentType))
             {
                 MessageBox.Show(Languages.GetString("Main_Mess_PaymentNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 return;
             }
-            Log(NR330.Pay("0", lenyeg,255, a, f));
+            Log(NR330.Pay("0", paymentType,255, a, f));
             _txtMegfennmarado.Text = f.ToString();
         }
 
@@ -759,11 +759,11 @@ namespace service.Forms
 
         private void megszemélyesitésToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Megszemelyesites sok = new Megszemelyesites();
-            sok.ShowDialog();
-            if (sok.DialogResult == DialogResult.OK)
+            Megszemelyesites szemelyesites = new Megszemelyesites();
+            szemelyesites.ShowDialog();
+            if (szemelyesites.DialogResult == DialogResult.OK)
             {
-                Log(sok.valasz);
+                Log(szemelyesites.valasz);
             }
         }
 
@@ -792,11 +792,11 @@ namespace service.Forms
 
         private void dátumÉsIdőToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            datumido datumiddaaa = new datumido();
-            datumiddaaa.ShowDialog();
-            if (datumiddaaa.DialogResult == DialogResult.OK)
+            datumido datum = new datumido();
+            datum.ShowDialog();
+            if (datum.DialogResult == DialogResult.OK)
             {
-                Log(datumiddaaa.valasz);
+                Log(datum.valasz);
             }
         }
 
@@ -811,12 +811,12 @@ namespace service.Forms
         /// Returns the 8.3 short form of path followed by CRLF, or a message with the Win32 error
         /// code. GetShortPathName returns 0 on failure, which is why only 0 is treated as an error.
         /// </summary>
-        string converStringNull(string path)
+        string ToShortName(string path)
         {
             StringBuilder shortPath = new StringBuilder(255);
             // The buffer holds 255 characters, and its capacity is passed as the length limit.
-            int lzuzemszam = GetShortPathName(path, shortPath, shortPath.Capacity);
-            if (lzuzemszam != 0)
+            int length = GetShortPathName(path, shortPath, shortPath.Capacity);
+            if (length != 0)
                 return shortPath.ToString() + "\r\n";
             else
                 return "ToShortName failed: " + Marshal.GetLastWin32Error().ToString();
@@ -902,14 +902,14 @@ namespace service.Forms
 
         private void saveAllDeptToFileToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            SaveFileDialog ujazonosito = new SaveFileDialog();
-            ujazonosito.Title = "Kérem válasszon nevet a mentett fájlnak";
-            ujazonosito.FileName = "MINDENOSZTALY";
-            ujazonosito.Filter = "Web'eR Platform XML Files (.XML)|*.xml";
-            ujazonosito.DereferenceLinks = true;
-            if (ujazonosito.ShowDialog() == DialogResult.OK)
+            SaveFileDialog mentesfajl = new SaveFileDialog();
+            mentesfajl.Title = "Kérem válasszon nevet a mentett fájlnak";
+            mentesfajl.FileName = "MINDENOSZTALY";
+            mentesfajl.Filter = "Web'eR Platform XML Files (.XML)|*.xml";
+            mentesfajl.DereferenceLinks = true;
+            if (mentesfajl.ShowDialog() == DialogResult.OK)
             {
-                Log(NR330.UploadAllDept(ujazonosito.FileName));
+                Log(NR330.UploadAllDept(mentesfajl.FileName));
             }
         }
 
@@ -1002,11 +1002,11 @@ namespace service.Forms
         /// </summary>
         private void tanúsítványBetöltésToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            gyakorlomod print = new gyakorlomod();
-            print.ShowDialog();
-            if (print.DialogResult == DialogResult.OK)
+            gyakorlomod gyak = new gyakorlomod();
+            gyak.ShowDialog();
+            if (gyak.DialogResult == DialogResult.OK)
             {
-                Log2(print.valasz);
+                Log2(gyak.valasz);
             }
         }
 
@@ -1026,11 +1026,11 @@ namespace service.Forms
         /// </summary>
         private void hWInfoNyomtatásToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DialogResult ijanitod = MessageBox.Show(Languages.GetString("Conf_IpExport"), Languages.GetString("Mess_Question"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult result = MessageBox.Show(Languages.GetString("Conf_IpExport"), Languages.GetString("Mess_Question"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-            if (ijanitod == DialogResult.Yes)
+            if (result == DialogResult.Yes)
                 Log(NR330.HardwareTest(1));
-            if (ijanitod == DialogResult.No)
+            if (result == DialogResult.No)
                 Log(NR330.HardwareTest(0));
         }
 
