@@ -664,8 +664,7 @@ namespace service.Forms
             LoadLanguage("cz");
             Languages.SetLanguge("cz");
             DisableFiscalPrinterFunctions(LangVer.CZ);
-            Version asd = Assembly.GetEntryAssembly().GetName().Version;
-            this.Text += " v" + asd.ToString() + version;
+            this.Text += " v" + Assembly.GetEntryAssembly().GetName().Version.ToString() + version;
         }
 
         private void programmingToolStripMenuItem_Click(object sender, EventArgs e)
@@ -743,9 +742,7 @@ namespace service.Forms
         /// </summary>
         private Tuple<int, string> GetAPnum(StringBuilder number,short print)
         {
-            Tuple<int,string> ret = NR330.GetDataTable(44, number);
-
-            return ret;
+            return NR330.GetDataTable(44, number);
 
         }
 
@@ -818,21 +815,21 @@ namespace service.Forms
 
                     if (ret.Item1 == 0)
                     {
-                        InputForm ped = new InputForm();
-                        ped.formText = Languages.GetString("Main_Mess_SaveAll") + " " + title;
-                        ped.Par1 = "1";
-                        ped.Par2 = last.ToString();
+                        InputForm tartomany = new InputForm();
+                        tartomany.formText = Languages.GetString("Main_Mess_SaveAll") + " " + title;
+                        tartomany.Par1 = "1";
+                        tartomany.Par2 = last.ToString();
 
-                        if (ped.ShowDialog() == DialogResult.OK)
+                        if (tartomany.ShowDialog() == DialogResult.OK)
                         {
                             // If Par2 does not parse, TryParse leaves last_number at 0, so the
                             // loop below writes no records.
-                            int.TryParse(ped.Par2.ToString(), out last_number);
+                            int.TryParse(tartomany.Par2, out last_number);
 
                             int first_number = 1;
                             // The initial value of 1 is overwritten by TryParse, which sets 0 when
                             // Par1 does not parse, so the range then starts at record 0.
-                            int.TryParse(ped.Par1.ToString(), out first_number);
+                            int.TryParse(tartomany.Par1, out first_number);
                             try
                             {
                                 // The progress text shows the record count. For a range of 1 to 50
